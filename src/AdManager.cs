@@ -19,12 +19,11 @@ public class AdManager : MonoBehaviour
     }
     public void CheckAdInt()
     {
+        EUCheckerAds = PlayerPrefs.GetInt("EUCheckerAds");
         if (PlayerPrefs.GetInt("Delete_Ads") == 0)
         {
             RequestInterstitial();
         }
-
-        EUCheckerAds = PlayerPrefs.GetInt("EUCheckerAds");
     }
     void Update()
     {

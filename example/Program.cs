@@ -1,0 +1,99 @@
+// The start: the engine's part and no more. It builds what each scene holds, with the fields the editor would set,
+// runs frames, presses the game's buttons and prints what came of each job.
+using System;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using static UnityEngine.Object;
+
+public static class Program
+{
+    public static void Setup()
+    {
+        // The build settings: 0 the loading screen, 1 CarMenu, 2 between levels, the tracks from 3.
+        SceneManager.scenesInBuild = new[] { "Loading", "CarMenu", "BetweenLevels" };
+        SceneManager.sceneLoaded = (scene, mode) => Open(scene.buildIndex);
+    }
+
+    static void Open(int scene)
+    {
+        if (scene == 0)
+            new GameObject("Loading").AddComponent<LoadingLevelScene>().levelProgressBar = new GameObject("Bar").AddComponent<Slider>();
+        else if (scene == 2)
+            new GameObject("BetweenLevels").AddComponent<BetweenLevels>().loadingBar = new GameObject("Bar").AddComponent<Slider>();
+        else if (scene == 1)
+        {
+            var menu = new GameObject("MenuManager").AddComponent<RGSK.MenuManager>();
+            menu.menuVehicles = new[] { new RGSK.MenuManager.MenuVehicle { name = "Coupe", unlocked = true }, new RGSK.MenuManager.MenuVehicle { name = "Buggy" } };
+            menu.vehicleIndex = 1;
+            new GameObject("AdManager").AddComponent<AdManager>().menumanager = menu.gameObject;
+            new GameObject("LevelManager").AddComponent<LevelManager>().MenuManager = menu.gameObject;
+            new GameObject("Crane").AddComponent<CraneRotate>().speed = 30;
+            new GameObject("Sky").AddComponent<SkyRotate>().speed = 2;
+            new GameObject("Windmill").AddComponent<WindRotate>();
+            new GameObject("Car").AddComponent<SaveCarBetweenScene>();
+        }
+        else
+        {
+            new GameObject("AdManager").AddComponent<AdMangerInGame>();
+            new GameObject("Test").AddComponent<Test>();
+        }
+        var camera = new GameObject("Camera");
+        camera.AddComponent<AmplifyOcclusionEffect>();
+        var occlusion = camera.AddComponent<OcclusionControl>();
+        occlusion.InMenu = scene == 1;
+        occlusion.InGame = scene > 2;
+    }
+
+    // Runs frames until the scene is active, printing the bar after each.
+    static void Until(string job, int scene, Slider bar = null)
+    {
+        Console.Write(job);
+        while (SceneManager.GetActiveScene().buildIndex != scene)
+        {
+            Engine.Frame();
+            Console.Write(bar == null ? "." : $" {bar.value:0.0}");
+        }
+        Console.WriteLine($" -> scene {scene}");
+    }
+
+    public static void Main()
+    {
+        Setup();
+        QualitySettings.SetQualityLevel(5);
+        Open(0);
+        Until("J1 loading screen, bar:", 1, FindObjectOfType<LoadingLevelScene>().levelProgressBar);
+        for (int frame = 1; frame < 50; frame++) Engine.Frame();
+        Debug.Log($"J4 after 1 s: crane Y {FindObjectOfType<CraneRotate>().transform.eulerAngles.y:0}, sky Z {FindObjectOfType<SkyRotate>().transform.eulerAngles.z:0}, wind X {FindObjectOfType<WindRotate>().transform.eulerAngles.x:0}");
+        var effect = FindObjectOfType<AmplifyOcclusionEffect>();
+        Console.Write($"J5 menu occlusion at quality 5: {effect.enabled}, ");
+        QualitySettings.SetQualityLevel(2);
+        Engine.Frame();
+        Debug.Log($"at 2: {effect.enabled}");
+
+        var ads = FindObjectOfType<AdManager>();
+        Console.Write("J8 ");
+        ads.ShowAd();
+        PlayerPrefs.SetInt("EUCheckerAds", 1); // the player's consent: non-personalised ads
+        ads.CheckAdInt();
+        Console.Write("J8 after consent: ");
+        ads.ShowAd();
+        Console.Write("J9 Arrow: ");
+        ads.Arrow();
+        Console.Write($"J9 reward for {ads.name}: ");
+        ads.RewardVideoCar();
+        ads.DeleteAd();
+        Console.Write("J10 ShowAd after DeleteAd:");
+        ads.ShowAd();
+
+        FindObjectOfType<LevelManager>().Level(2);
+        Until("\nJ3 Level(2), TrackIndex " + PlayerPrefs.GetInt("TrackIndex"), 2);
+        Until("J2 between levels, bar:", 5, FindObjectOfType<BetweenLevels>().loadingBar);
+        Debug.Log($"J6 car kept: {FindObjectOfType<SaveCarBetweenScene>() != null}");
+        Console.Write("J11 ");
+        FindObjectOfType<AdMangerInGame>().ShowAd();
+        Debug.Log($"J5 game occlusion at quality 2: {FindObjectOfType<AmplifyOcclusionEffect>().enabled}");
+        FindObjectOfType<Test>().StartScene();
+        Until("J7 StartScene", 18);
+    }
+}

@@ -1,0 +1,59 @@
+// Stand-in for the Google Mobile Ads plugin (an ad service, not rebuilt): there is no ad network, so a requested ad
+// is loaded at once, and showing one prints a line or pays the reward.
+using System;
+using System.Collections.Generic;
+
+namespace GoogleMobileAds.Api
+{
+    public class AdRequest
+    {
+        public readonly Dictionary<string, string> extras = new Dictionary<string, string>();
+
+        public class Builder
+        {
+            private readonly AdRequest request = new AdRequest();
+            public Builder AddExtra(string key, string value) { request.extras[key] = value; return this; }
+            public AdRequest Build() => request;
+        }
+    }
+
+    public class InterstitialAd
+    {
+        private readonly string adUnitId;
+        private AdRequest request;
+        public InterstitialAd(string adUnitId) => this.adUnitId = adUnitId;
+        public void LoadAd(AdRequest request) => this.request = request;
+        public bool IsLoaded() => request != null;
+        public void Show() => Console.WriteLine($"Interstitial {adUnitId} shown, non-personalised: {request.extras.TryGetValue("npa", out string npa) && npa == "1"}");
+        public void Destroy() => request = null;
+    }
+
+    public class BannerView
+    {
+        public void Destroy() { }
+    }
+
+    public class Reward : EventArgs
+    {
+        public string Type;
+        public double Amount;
+    }
+
+    public class RewardBasedVideoAd
+    {
+        public static readonly RewardBasedVideoAd Instance = new RewardBasedVideoAd();
+        public event EventHandler<Reward> OnAdRewarded;
+        public event EventHandler<EventArgs> OnAdClosed;
+        private bool loaded;
+        public void LoadAd(AdRequest request, string adUnitId) => loaded = true;
+        public bool IsLoaded() => loaded;
+
+        // The video plays to its end: the reward is paid, then the video closes and must be loaded again.
+        public void Show()
+        {
+            loaded = false;
+            OnAdRewarded?.Invoke(this, new Reward { Type = "reward", Amount = 1 });
+            OnAdClosed?.Invoke(this, EventArgs.Empty);
+        }
+    }
+}

@@ -1,0 +1,197 @@
+// Stand-in for the Unity engine (not rebuilt): the members the game's scripts call, and the frame loop (Engine)
+// that the example and the tests drive as Unity would. Its state is static, as Unity's is.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using UnityEngine.SceneManagement;
+
+namespace UnityEngine
+{
+    public class Object
+    {
+        public string name;
+        public static void DontDestroyOnLoad(Object target) => ((GameObject)target).kept = true;
+        public static T FindObjectOfType<T>() => Engine.live.OfType<T>().FirstOrDefault();
+    }
+
+    public class GameObject : Object
+    {
+        internal bool kept;
+        private readonly List<Component> components = new List<Component>();
+        public readonly Transform transform;
+
+        public GameObject(string name)
+        {
+            this.name = name;
+            transform = AddComponent<Transform>();
+        }
+
+        public T AddComponent<T>() where T : Component, new()
+        {
+            T component = new T { gameObject = this };
+            components.Add(component);
+            if (component is MonoBehaviour behaviour)
+            {
+                Engine.live.Add(behaviour);
+                behaviour.Call("Awake");
+            }
+            return component;
+        }
+
+        public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
+    }
+
+    public class Component : Object
+    {
+        public GameObject gameObject { get; internal set; }
+        public Transform transform => gameObject.transform;
+        public T GetComponentInChildren<T>() => gameObject.GetComponent<T>(); // no hierarchy here
+    }
+
+    public struct Vector3
+    {
+        public float x, y, z;
+    }
+
+    public class Transform : Component
+    {
+        public Vector3 eulerAngles;
+        public void Rotate(float xAngle, float yAngle, float zAngle) => eulerAngles = new Vector3 { x = eulerAngles.x + xAngle, y = eulerAngles.y + yAngle, z = eulerAngles.z + zAngle };
+    }
+
+    public class Behaviour : Component
+    {
+        public bool enabled = true;
+    }
+
+    public class MonoBehaviour : Behaviour
+    {
+        internal bool started;
+        internal readonly List<IEnumerator> coroutines = new List<IEnumerator>();
+
+        public void StartCoroutine(IEnumerator routine)
+        {
+            if (routine.MoveNext()) coroutines.Add(routine);
+        }
+
+        internal object Call(string message) =>
+            GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(this, null);
+    }
+
+    public static class Time
+    {
+        public static float deltaTime;
+    }
+
+    public static class Debug
+    {
+        public static void Log(object message) => Console.WriteLine(message);
+    }
+
+    public static class PlayerPrefs
+    {
+        internal static readonly Dictionary<string, int> ints = new Dictionary<string, int>();
+        public static int GetInt(string key) => ints.GetValueOrDefault(key);
+        public static void SetInt(string key, int value) => ints[key] = value;
+    }
+
+    public static class QualitySettings
+    {
+        private static int level;
+        public static int GetQualityLevel() => level;
+        public static void SetQualityLevel(int index) => level = index;
+    }
+
+    public class AsyncOperation
+    {
+        internal Scene scene;
+        public bool isDone;
+        public float progress;
+
+        // Progress rises by frames and holds at 0.9 until a later frame activates the scene.
+        internal void Advance()
+        {
+            if (progress < 0.9f)
+            {
+                progress = Math.Min(0.9f, progress + 0.3f);
+                return;
+            }
+            Engine.loads.Remove(this);
+            Engine.live.RemoveAll(behaviour => !behaviour.gameObject.kept);
+            SceneManager.active = scene;
+            progress = 1;
+            isDone = true;
+            SceneManager.sceneLoaded?.Invoke(scene, LoadSceneMode.Single);
+        }
+    }
+
+    public static class Engine
+    {
+        internal static readonly List<MonoBehaviour> live = new List<MonoBehaviour>();
+        internal static readonly List<AsyncOperation> loads = new List<AsyncOperation>();
+
+        // The loads advance, new behaviours start, the enabled ones update, then coroutines resume.
+        public static void Frame(float deltaTime = 0.02f)
+        {
+            Time.deltaTime = deltaTime;
+            foreach (AsyncOperation load in loads.ToList()) load.Advance();
+            foreach (MonoBehaviour behaviour in live.Where(b => !b.started).ToList())
+            {
+                behaviour.started = true;
+                if (behaviour.Call("Start") is IEnumerator routine) behaviour.StartCoroutine(routine);
+            }
+            foreach (MonoBehaviour behaviour in live.Where(b => b.enabled).ToList()) behaviour.Call("Update");
+            foreach (MonoBehaviour behaviour in live.ToList()) behaviour.coroutines.RemoveAll(routine => !routine.MoveNext());
+        }
+
+        // For the tests: a new run.
+        public static void Reset()
+        {
+            live.Clear();
+            loads.Clear();
+            PlayerPrefs.ints.Clear();
+            SceneManager.active = default;
+            QualitySettings.SetQualityLevel(0);
+        }
+    }
+}
+
+namespace UnityEngine.UI
+{
+    public class Slider : MonoBehaviour
+    {
+        public float value;
+    }
+}
+
+namespace UnityEngine.SceneManagement
+{
+    public enum LoadSceneMode
+    {
+        Single
+    }
+
+    public struct Scene
+    {
+        public int buildIndex;
+    }
+
+    public static class SceneManager
+    {
+        public static string[] scenesInBuild = { }; // the build settings, which the host sets
+        public static Action<Scene, LoadSceneMode> sceneLoaded;
+        internal static Scene active;
+
+        public static Scene GetActiveScene() => active;
+        public static AsyncOperation LoadSceneAsync(string sceneName) => LoadSceneAsync(Array.IndexOf(scenesInBuild, sceneName));
+
+        public static AsyncOperation LoadSceneAsync(int sceneBuildIndex, LoadSceneMode mode = LoadSceneMode.Single)
+        {
+            AsyncOperation load = new AsyncOperation { scene = new Scene { buildIndex = sceneBuildIndex } };
+            Engine.loads.Add(load);
+            return load;
+        }
+    }
+}
