@@ -1,6 +1,6 @@
-// The start: the engine's part and no more. It builds what each scene holds, with the fields the editor would set,
-// runs frames, presses the game's buttons and prints what came of each job.
+// The start: does the engine's part. It builds each scene as the editor set it, runs frames and presses the buttons.
 using System;
+using RGSK;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -23,8 +23,8 @@ public static class Program
             new GameObject("BetweenLevels").AddComponent<BetweenLevels>().loadingBar = new GameObject("Bar").AddComponent<Slider>();
         else if (scene == 1)
         {
-            var menu = new GameObject("MenuManager").AddComponent<RGSK.MenuManager>();
-            menu.menuVehicles = new[] { new RGSK.MenuManager.MenuVehicle { name = "Coupe", unlocked = true }, new RGSK.MenuManager.MenuVehicle { name = "Buggy" } };
+            var menu = new GameObject("MenuManager").AddComponent<MenuManager>();
+            menu.menuVehicles = new[] { new MenuManager.MenuVehicle { name = "Coupe", unlocked = true }, new MenuManager.MenuVehicle { name = "Buggy" } };
             menu.vehicleIndex = 1;
             new GameObject("AdManager").AddComponent<AdManager>().menumanager = menu.gameObject;
             new GameObject("LevelManager").AddComponent<LevelManager>().MenuManager = menu.gameObject;
@@ -45,7 +45,6 @@ public static class Program
         occlusion.InGame = scene > 2;
     }
 
-    // Runs frames until the scene is active, printing the bar after each.
     static void Until(string job, int scene, Slider bar = null)
     {
         Console.Write(job);
@@ -64,7 +63,7 @@ public static class Program
         Open(0);
         Until("J1 loading screen, bar:", 1, FindObjectOfType<LoadingLevelScene>().levelProgressBar);
         for (int frame = 1; frame < 50; frame++) Engine.Frame();
-        Debug.Log($"J4 after 1 s: crane Y {FindObjectOfType<CraneRotate>().transform.eulerAngles.y:0}, sky Z {FindObjectOfType<SkyRotate>().transform.eulerAngles.z:0}, wind X {FindObjectOfType<WindRotate>().transform.eulerAngles.x:0}");
+        Debug.Log($"J4 after 1 s: crane {FindObjectOfType<CraneRotate>().transform.eulerAngles}, sky {FindObjectOfType<SkyRotate>().transform.eulerAngles}, wind {FindObjectOfType<WindRotate>().transform.eulerAngles}");
         var effect = FindObjectOfType<AmplifyOcclusionEffect>();
         Console.Write($"J5 menu occlusion at quality 5: {effect.enabled}, ");
         QualitySettings.SetQualityLevel(2);
@@ -72,25 +71,18 @@ public static class Program
         Debug.Log($"at 2: {effect.enabled}");
 
         var ads = FindObjectOfType<AdManager>();
-        Console.Write("J8 ");
         ads.ShowAd();
-        PlayerPrefs.SetInt("EUCheckerAds", 1); // the player's consent: non-personalised ads
+        PlayerPrefs.SetInt("EUCheckerAds", 1); // the player's consent to non-personalised ads only
         ads.CheckAdInt();
-        Console.Write("J8 after consent: ");
         ads.ShowAd();
-        Console.Write("J9 Arrow: ");
         ads.Arrow();
-        Console.Write($"J9 reward for {ads.name}: ");
         ads.RewardVideoCar();
         ads.DeleteAd();
-        Console.Write("J10 ShowAd after DeleteAd:");
         ads.ShowAd();
-
         FindObjectOfType<LevelManager>().Level(2);
-        Until("\nJ3 Level(2), TrackIndex " + PlayerPrefs.GetInt("TrackIndex"), 2);
+        Until("J3 Level(2), TrackIndex " + PlayerPrefs.GetInt("TrackIndex"), 2);
         Until("J2 between levels, bar:", 5, FindObjectOfType<BetweenLevels>().loadingBar);
         Debug.Log($"J6 car kept: {FindObjectOfType<SaveCarBetweenScene>() != null}");
-        Console.Write("J11 ");
         FindObjectOfType<AdMangerInGame>().ShowAd();
         Debug.Log($"J5 game occlusion at quality 2: {FindObjectOfType<AmplifyOcclusionEffect>().enabled}");
         FindObjectOfType<Test>().StartScene();

@@ -1,5 +1,4 @@
-// Stand-in for the Google Mobile Ads plugin (an ad service, not rebuilt): there is no ad network, so a requested ad
-// is loaded at once, and showing one prints a line or pays the reward.
+// Stand-in for the Google Mobile Ads plugin (an ad service, not rebuilt): with no ad network, a requested ad loads at once.
 using System;
 using System.Collections.Generic;
 
@@ -9,11 +8,10 @@ namespace GoogleMobileAds.Api
     {
         public readonly Dictionary<string, string> extras = new Dictionary<string, string>();
 
-        public class Builder
+        public class Builder : AdRequest
         {
-            private readonly AdRequest request = new AdRequest();
-            public Builder AddExtra(string key, string value) { request.extras[key] = value; return this; }
-            public AdRequest Build() => request;
+            public Builder AddExtra(string key, string value) { extras[key] = value; return this; }
+            public AdRequest Build() => this;
         }
     }
 
@@ -33,7 +31,7 @@ namespace GoogleMobileAds.Api
         public void Destroy() { }
     }
 
-    public class Reward : EventArgs
+    public class Reward
     {
         public string Type;
         public double Amount;
@@ -48,7 +46,6 @@ namespace GoogleMobileAds.Api
         public void LoadAd(AdRequest request, string adUnitId) => loaded = true;
         public bool IsLoaded() => loaded;
 
-        // The video plays to its end: the reward is paid, then the video closes and must be loaded again.
         public void Show()
         {
             loaded = false;

@@ -16,7 +16,7 @@ namespace RGSK
         public int vehicleIndex;
         public int trackIndex;
 
-        // Starts the chosen race through the between-levels scene (build index 2), which reads TrackIndex.
+        // Races through the between-levels scene, build index 2.
         public void Play()
         {
             PlayerPrefs.SetInt("TrackIndex", trackIndex);

@@ -1,9 +1,9 @@
-// Stand-in for the Unity engine (not rebuilt): the members the game's scripts call, and the frame loop (Engine)
-// that the example and the tests drive as Unity would. Its state is static, as Unity's is.
+// Stand-in for the Unity engine (not rebuilt): the members the scripts call, and a frame loop (Engine) for the host.
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using System.Numerics;
 using System.Reflection;
 using UnityEngine.SceneManagement;
 
@@ -19,19 +19,12 @@ namespace UnityEngine
     public class GameObject : Object
     {
         internal bool kept;
-        private readonly List<Component> components = new List<Component>();
-        public readonly Transform transform;
-
-        public GameObject(string name)
-        {
-            this.name = name;
-            transform = AddComponent<Transform>();
-        }
+        public readonly Transform transform = new Transform();
+        public GameObject(string name) => this.name = name;
 
         public T AddComponent<T>() where T : Component, new()
         {
             T component = new T { gameObject = this };
-            components.Add(component);
             if (component is MonoBehaviour behaviour)
             {
                 Engine.live.Add(behaviour);
@@ -40,7 +33,7 @@ namespace UnityEngine
             return component;
         }
 
-        public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
+        public T GetComponent<T>() => Engine.live.Where(behaviour => behaviour.gameObject == this).OfType<T>().FirstOrDefault();
     }
 
     public class Component : Object
@@ -50,15 +43,10 @@ namespace UnityEngine
         public T GetComponentInChildren<T>() => gameObject.GetComponent<T>(); // no hierarchy here
     }
 
-    public struct Vector3
-    {
-        public float x, y, z;
-    }
-
     public class Transform : Component
     {
         public Vector3 eulerAngles;
-        public void Rotate(float xAngle, float yAngle, float zAngle) => eulerAngles = new Vector3 { x = eulerAngles.x + xAngle, y = eulerAngles.y + yAngle, z = eulerAngles.z + zAngle };
+        public void Rotate(float xAngle, float yAngle, float zAngle) => eulerAngles += new Vector3(xAngle, yAngle, zAngle);
     }
 
     public class Behaviour : Component
@@ -71,10 +59,7 @@ namespace UnityEngine
         internal bool started;
         internal readonly List<IEnumerator> coroutines = new List<IEnumerator>();
 
-        public void StartCoroutine(IEnumerator routine)
-        {
-            if (routine.MoveNext()) coroutines.Add(routine);
-        }
+        public void StartCoroutine(IEnumerator routine) { if (routine.MoveNext()) coroutines.Add(routine); }
 
         internal object Call(string message) =>
             GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(this, null);
@@ -153,7 +138,6 @@ namespace UnityEngine
             loads.Clear();
             PlayerPrefs.ints.Clear();
             SceneManager.active = default;
-            QualitySettings.SetQualityLevel(0);
         }
     }
 }
