@@ -10,7 +10,7 @@ public static class Program
 {
     public static void Setup()
     {
-        // The build settings: 0 the loading screen, 1 CarMenu, 2 between levels, the tracks from 3.
+        // The build settings; the tracks follow from 3.
         SceneManager.scenesInBuild = new[] { "Loading", "CarMenu", "BetweenLevels" };
         SceneManager.sceneLoaded = (scene, mode) => Open(scene.buildIndex);
     }
@@ -71,8 +71,9 @@ public static class Program
         Debug.Log($"at 2: {effect.enabled}");
 
         var ads = FindObjectOfType<AdManager>();
+        Debug.Log("J8-J10: interstitial, after consent, Arrow, reward, after DeleteAd");
         ads.ShowAd();
-        PlayerPrefs.SetInt("EUCheckerAds", 1); // the player's consent to non-personalised ads only
+        PlayerPrefs.SetInt("EUCheckerAds", 1); // the player's consent: non-personalised only
         ads.CheckAdInt();
         ads.ShowAd();
         ads.Arrow();
@@ -83,6 +84,7 @@ public static class Program
         Until("J3 Level(2), TrackIndex " + PlayerPrefs.GetInt("TrackIndex"), 2);
         Until("J2 between levels, bar:", 5, FindObjectOfType<BetweenLevels>().loadingBar);
         Debug.Log($"J6 car kept: {FindObjectOfType<SaveCarBetweenScene>() != null}");
+        Console.Write("J11 ");
         FindObjectOfType<AdMangerInGame>().ShowAd();
         Debug.Log($"J5 game occlusion at quality 2: {FindObjectOfType<AmplifyOcclusionEffect>().enabled}");
         FindObjectOfType<Test>().StartScene();

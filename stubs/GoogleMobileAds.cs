@@ -6,7 +6,7 @@ namespace GoogleMobileAds.Api
 {
     public class AdRequest
     {
-        public readonly Dictionary<string, string> extras = new Dictionary<string, string>();
+        public readonly Dictionary<string, string> extras = new();
 
         public class Builder : AdRequest
         {

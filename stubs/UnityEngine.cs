@@ -57,7 +57,7 @@ namespace UnityEngine
     public class MonoBehaviour : Behaviour
     {
         internal bool started;
-        internal readonly List<IEnumerator> coroutines = new List<IEnumerator>();
+        internal readonly List<IEnumerator> coroutines = new();
 
         public void StartCoroutine(IEnumerator routine) { if (routine.MoveNext()) coroutines.Add(routine); }
 
@@ -77,7 +77,7 @@ namespace UnityEngine
 
     public static class PlayerPrefs
     {
-        internal static readonly Dictionary<string, int> ints = new Dictionary<string, int>();
+        internal static readonly Dictionary<string, int> ints = new();
         public static int GetInt(string key) => ints.GetValueOrDefault(key);
         public static void SetInt(string key, int value) => ints[key] = value;
     }
@@ -114,8 +114,8 @@ namespace UnityEngine
 
     public static class Engine
     {
-        internal static readonly List<MonoBehaviour> live = new List<MonoBehaviour>();
-        internal static readonly List<AsyncOperation> loads = new List<AsyncOperation>();
+        internal static readonly List<MonoBehaviour> live = new();
+        internal static readonly List<AsyncOperation> loads = new();
 
         // The loads advance, new behaviours start, the enabled ones update, then coroutines resume.
         public static void Frame(float deltaTime = 0.02f)
