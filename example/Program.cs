@@ -1,4 +1,4 @@
-// The start: does the engine's part. It builds each scene as the editor set it, runs frames and presses the buttons.
+// The start: the engine's part. It builds each scene, runs frames and presses the buttons.
 using System;
 using RGSK;
 using UnityEngine;
@@ -24,13 +24,14 @@ public static class Program
         else if (scene == 1)
         {
             var menu = new GameObject("MenuManager").AddComponent<MenuManager>();
-            menu.menuVehicles = new[] { new MenuManager.MenuVehicle { name = "Coupe", unlocked = true }, new MenuManager.MenuVehicle { name = "Buggy" } };
+            menu.menuVehicles = new[] { new MenuManager.MenuVehicle { name = "Coupe" }, new MenuManager.MenuVehicle { name = "Buggy" } };
             menu.vehicleIndex = 1;
             new GameObject("AdManager").AddComponent<AdManager>().menumanager = menu.gameObject;
             new GameObject("LevelManager").AddComponent<LevelManager>().MenuManager = menu.gameObject;
-            new GameObject("Crane").AddComponent<CraneRotate>().speed = 30;
-            new GameObject("Sky").AddComponent<SkyRotate>().speed = 2;
-            new GameObject("Windmill").AddComponent<WindRotate>();
+            var scenery = new GameObject("Scenery");
+            scenery.AddComponent<CraneRotate>().speed = 30;
+            scenery.AddComponent<SkyRotate>().speed = 2;
+            scenery.AddComponent<WindRotate>();
             new GameObject("Car").AddComponent<SaveCarBetweenScene>();
         }
         else
@@ -61,19 +62,19 @@ public static class Program
         Setup();
         QualitySettings.SetQualityLevel(5);
         Open(0);
-        Until("J1 loading screen, bar:", 1, FindObjectOfType<LoadingLevelScene>().levelProgressBar);
+        Until("J1 loading, bar:", 1, FindObjectOfType<LoadingLevelScene>().levelProgressBar);
         for (int frame = 1; frame < 50; frame++) Engine.Frame();
-        Debug.Log($"J4 after 1 s: crane {FindObjectOfType<CraneRotate>().transform.eulerAngles}, sky {FindObjectOfType<SkyRotate>().transform.eulerAngles}, wind {FindObjectOfType<WindRotate>().transform.eulerAngles}");
+        Debug.Log($"J4 after 1 s: {FindObjectOfType<CraneRotate>().transform.eulerAngles}");
         var effect = FindObjectOfType<AmplifyOcclusionEffect>();
-        Console.Write($"J5 menu occlusion at quality 5: {effect.enabled}, ");
+        Console.Write($"J5 menu occlusion at 5: {effect.enabled}, ");
         QualitySettings.SetQualityLevel(2);
         Engine.Frame();
         Debug.Log($"at 2: {effect.enabled}");
 
         var ads = FindObjectOfType<AdManager>();
-        Debug.Log("J8-J10: interstitial, after consent, Arrow, reward, after DeleteAd");
+        Debug.Log("J8-J10");
         ads.ShowAd();
-        PlayerPrefs.SetInt("EUCheckerAds", 1); // the player's consent: non-personalised only
+        PlayerPrefs.SetInt("EUCheckerAds", 1);
         ads.CheckAdInt();
         ads.ShowAd();
         ads.Arrow();
@@ -81,12 +82,12 @@ public static class Program
         ads.DeleteAd();
         ads.ShowAd();
         FindObjectOfType<LevelManager>().Level(2);
-        Until("J3 Level(2), TrackIndex " + PlayerPrefs.GetInt("TrackIndex"), 2);
+        Until("J3 Level(2)", 2);
         Until("J2 between levels, bar:", 5, FindObjectOfType<BetweenLevels>().loadingBar);
         Debug.Log($"J6 car kept: {FindObjectOfType<SaveCarBetweenScene>() != null}");
         Console.Write("J11 ");
         FindObjectOfType<AdMangerInGame>().ShowAd();
-        Debug.Log($"J5 game occlusion at quality 2: {FindObjectOfType<AmplifyOcclusionEffect>().enabled}");
+        Debug.Log($"J5 game occlusion at 2: {FindObjectOfType<AmplifyOcclusionEffect>().enabled}");
         FindObjectOfType<Test>().StartScene();
         Until("J7 StartScene", 18);
     }

@@ -17,6 +17,11 @@ public class AdManager : MonoBehaviour
         rewardBasedVideo.OnAdRewarded += new EventHandler<GoogleMobileAds.Api.Reward>(HandleRewardBasedVideoRewarded);
         rewardBasedVideo.OnAdClosed += new EventHandler<System.EventArgs>(HandleRewardBasedVideoClosed);
     }
+    void OnDestroy()
+    {
+        rewardBasedVideo.OnAdRewarded -= HandleRewardBasedVideoRewarded;
+        rewardBasedVideo.OnAdClosed -= HandleRewardBasedVideoClosed;
+    }
     public void CheckAdInt()
     {
         EUCheckerAds = PlayerPrefs.GetInt("EUCheckerAds");
@@ -32,6 +37,7 @@ public class AdManager : MonoBehaviour
     }
     public void Reklamka()
     {
+        EUCheckerAds = PlayerPrefs.GetInt("EUCheckerAds");
         if (PlayerPrefs.GetInt("Delete_Ads") == 0)
         {
             RequestInterstitial();
@@ -48,6 +54,7 @@ public class AdManager : MonoBehaviour
         string adUnitId = "unexpected_platform";
 #endif
 
+        interstitial?.Destroy();
         interstitial = new GoogleMobileAds.Api.InterstitialAd(adUnitId);
         if (EUCheckerAds == 1)
         {
@@ -67,7 +74,7 @@ public class AdManager : MonoBehaviour
 
         rewardBasedVideo = GoogleMobileAds.Api.RewardBasedVideoAd.Instance;
 
-        GoogleMobileAds.Api.AdRequest request = new GoogleMobileAds.Api.AdRequest.Builder().Build();
+        GoogleMobileAds.Api.AdRequest request = EUCheckerAds == 1 ? new GoogleMobileAds.Api.AdRequest.Builder().AddExtra("npa", "1").Build() : new GoogleMobileAds.Api.AdRequest.Builder().Build();
         rewardBasedVideo.LoadAd(request, adUnitId);
     }
 

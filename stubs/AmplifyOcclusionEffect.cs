@@ -1,4 +1,4 @@
-// Stand-in for the Amplify Occlusion image effect (a renderer, not rebuilt): only the enabled flag that OcclusionControl sets.
+// Stand-in for the Amplify Occlusion image effect (a renderer, not rebuilt).
 using UnityEngine;
 
 public class AmplifyOcclusionEffect : MonoBehaviour

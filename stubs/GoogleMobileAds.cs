@@ -1,4 +1,4 @@
-// Stand-in for the Google Mobile Ads plugin (an ad service, not rebuilt): with no ad network, a requested ad loads at once.
+// Stand-in for the Google Mobile Ads plugin (an ad service, not rebuilt): a requested ad loads at once.
 using System;
 using System.Collections.Generic;
 
@@ -7,6 +7,7 @@ namespace GoogleMobileAds.Api
     public class AdRequest
     {
         public readonly Dictionary<string, string> extras = new();
+        public override string ToString() => $"non-personalised: {extras.GetValueOrDefault("npa") == "1"}";
 
         public class Builder : AdRequest
         {
@@ -22,7 +23,7 @@ namespace GoogleMobileAds.Api
         public InterstitialAd(string adUnitId) => this.adUnitId = adUnitId;
         public void LoadAd(AdRequest request) => this.request = request;
         public bool IsLoaded() => request != null;
-        public void Show() => Console.WriteLine($"Interstitial {adUnitId} shown, non-personalised: {request.extras.TryGetValue("npa", out string npa) && npa == "1"}");
+        public void Show() => Console.WriteLine($"Interstitial {adUnitId} shown, {request}");
         public void Destroy() => request = null;
     }
 
@@ -39,16 +40,17 @@ namespace GoogleMobileAds.Api
 
     public class RewardBasedVideoAd
     {
-        public static readonly RewardBasedVideoAd Instance = new RewardBasedVideoAd();
+        public static readonly RewardBasedVideoAd Instance = new();
         public event EventHandler<Reward> OnAdRewarded;
         public event EventHandler<EventArgs> OnAdClosed;
-        private bool loaded;
-        public void LoadAd(AdRequest request, string adUnitId) => loaded = true;
-        public bool IsLoaded() => loaded;
+        private AdRequest request;
+        public void LoadAd(AdRequest request, string adUnitId) => this.request = request;
+        public bool IsLoaded() => request != null;
 
         public void Show()
         {
-            loaded = false;
+            Console.WriteLine($"Rewarded video shown, {request}");
+            request = null;
             OnAdRewarded?.Invoke(this, new Reward { Type = "reward", Amount = 1 });
             OnAdClosed?.Invoke(this, EventArgs.Empty);
         }

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (not rebuilt): the members the scripts call, and a frame loop (Engine) for the host.
+// Stand-in for the Unity engine (not rebuilt): the members the scripts call, and the frame loop (Engine).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -19,17 +19,14 @@ namespace UnityEngine
     public class GameObject : Object
     {
         internal bool kept;
-        public readonly Transform transform = new Transform();
+        public readonly Transform transform = new();
         public GameObject(string name) => this.name = name;
 
-        public T AddComponent<T>() where T : Component, new()
+        public T AddComponent<T>() where T : MonoBehaviour, new()
         {
             T component = new T { gameObject = this };
-            if (component is MonoBehaviour behaviour)
-            {
-                Engine.live.Add(behaviour);
-                behaviour.Call("Awake");
-            }
+            Engine.live.Add(component);
+            component.Call("Awake");
             return component;
         }
 
@@ -43,7 +40,7 @@ namespace UnityEngine
         public T GetComponentInChildren<T>() => gameObject.GetComponent<T>(); // no hierarchy here
     }
 
-    public class Transform : Component
+    public class Transform
     {
         public Vector3 eulerAngles;
         public void Rotate(float xAngle, float yAngle, float zAngle) => eulerAngles += new Vector3(xAngle, yAngle, zAngle);
@@ -95,7 +92,7 @@ namespace UnityEngine
         public bool isDone;
         public float progress;
 
-        // Progress rises by frames and holds at 0.9 until a later frame activates the scene.
+        // Progress holds at 0.9 until a later frame activates the scene.
         internal void Advance()
         {
             if (progress < 0.9f)
@@ -104,6 +101,7 @@ namespace UnityEngine
                 return;
             }
             Engine.loads.Remove(this);
+            foreach (MonoBehaviour behaviour in Engine.live.FindAll(b => !b.gameObject.kept)) behaviour.Call("OnDestroy");
             Engine.live.RemoveAll(behaviour => !behaviour.gameObject.kept);
             SceneManager.active = scene;
             progress = 1;
@@ -117,23 +115,22 @@ namespace UnityEngine
         internal static readonly List<MonoBehaviour> live = new();
         internal static readonly List<AsyncOperation> loads = new();
 
-        // The loads advance, new behaviours start, the enabled ones update, then coroutines resume.
         public static void Frame(float deltaTime = 0.02f)
         {
             Time.deltaTime = deltaTime;
             foreach (AsyncOperation load in loads.ToList()) load.Advance();
-            foreach (MonoBehaviour behaviour in live.Where(b => !b.started).ToList())
+            foreach (MonoBehaviour behaviour in live.FindAll(b => !b.started))
             {
                 behaviour.started = true;
                 if (behaviour.Call("Start") is IEnumerator routine) behaviour.StartCoroutine(routine);
             }
-            foreach (MonoBehaviour behaviour in live.Where(b => b.enabled).ToList()) behaviour.Call("Update");
+            foreach (MonoBehaviour behaviour in live.FindAll(b => b.enabled)) behaviour.Call("Update");
             foreach (MonoBehaviour behaviour in live.ToList()) behaviour.coroutines.RemoveAll(routine => !routine.MoveNext());
         }
 
-        // For the tests: a new run.
         public static void Reset()
         {
+            foreach (MonoBehaviour behaviour in live) behaviour.Call("OnDestroy");
             live.Clear();
             loads.Clear();
             PlayerPrefs.ints.Clear();
@@ -164,7 +161,7 @@ namespace UnityEngine.SceneManagement
 
     public static class SceneManager
     {
-        public static string[] scenesInBuild = { }; // the build settings, which the host sets
+        public static string[] scenesInBuild = { }; // the build settings
         public static Action<Scene, LoadSceneMode> sceneLoaded;
         internal static Scene active;
 

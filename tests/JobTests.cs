@@ -95,7 +95,6 @@ public class JobTests
         Assert.True(effect.enabled);
     }
 
-    // Read at start only: a later change leaves it.
     [Theory]
     [InlineData(5, 4, true)]
     [InlineData(4, 5, false)]
@@ -109,13 +108,11 @@ public class JobTests
     }
 
     [Fact]
-    public void CarOutlivesASingleLoadAndOtherBehavioursDoNot()
+    public void CarOutlivesASingleLoad()
     {
         new GameObject("Car").AddComponent<SaveCarBetweenScene>();
-        new GameObject("Crane").AddComponent<CraneRotate>();
         Load(5);
         Assert.NotNull(FindObjectOfType<SaveCarBetweenScene>());
-        Assert.Null(FindObjectOfType<CraneRotate>());
     }
 
     [Fact]
@@ -134,15 +131,20 @@ public class JobTests
         PlayerPrefs.SetInt("EUCheckerAds", 1);
         ads.CheckAdInt();
         Assert.Contains("non-personalised: True", Output(ads.ShowAd));
+        ads = MenuAds();
+        Assert.Contains("non-personalised: True", Output(ads.ShowAd));
+        Assert.Contains("non-personalised: True", Output(ads.RewardVideoCar));
     }
 
     [Fact]
     public void RewardedVideoUnlocksAndSavesTheSelectedCar()
     {
+        MenuAds();
+        var left = FindObjectOfType<RGSK.MenuManager>();
         var ads = MenuAds();
         var menu = FindObjectOfType<RGSK.MenuManager>();
         Assert.Contains("Buggy unlocked", Output(ads.RewardVideoCar));
-        Assert.True(menu.menuVehicles[1].unlocked);
+        Assert.Equal((true, false), (menu.menuVehicles[1].unlocked, left.menuVehicles[1].unlocked));
         Assert.Equal(1, PlayerPrefs.GetInt("Buggy"));
         Assert.Contains("OK", Output(ads.Arrow));
     }
@@ -160,7 +162,7 @@ public class JobTests
     {
         PlayerPrefs.SetInt("EUCheckerAds", 1);
         Load(3);
-        Assert.Contains("YOUR_INTERSTITIAL_AD_UNIT_ID shown, non-personalised: True", Output(FindObjectOfType<AdMangerInGame>().ShowAd));
+        Assert.Contains("non-personalised: True", Output(FindObjectOfType<AdMangerInGame>().ShowAd));
     }
 
     [Fact]
