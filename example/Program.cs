@@ -62,17 +62,17 @@ public static class Program
         Setup();
         QualitySettings.SetQualityLevel(5);
         Open(0);
-        Until("J1 loading, bar:", 1, FindObjectOfType<LoadingLevelScene>().levelProgressBar);
+        Until("Loading, bar:", 1, FindObjectOfType<LoadingLevelScene>().levelProgressBar);
         for (int frame = 1; frame < 50; frame++) Engine.Frame();
-        Debug.Log($"J4 after 1 s: {FindObjectOfType<CraneRotate>().transform.eulerAngles}");
+        Debug.Log($"Scenery after 1 s: {FindObjectOfType<CraneRotate>().transform.eulerAngles}");
         var effect = FindObjectOfType<AmplifyOcclusionEffect>();
-        Console.Write($"J5 menu occlusion at 5: {effect.enabled}, ");
+        Console.Write($"Menu occlusion at 5: {effect.enabled}, ");
         QualitySettings.SetQualityLevel(2);
         Engine.Frame();
         Debug.Log($"at 2: {effect.enabled}");
 
         var ads = FindObjectOfType<AdManager>();
-        Debug.Log("J8-J10");
+        Debug.Log("Menu ads");
         ads.ShowAd();
         PlayerPrefs.SetInt("EUCheckerAds", 1);
         ads.CheckAdInt();
@@ -82,13 +82,13 @@ public static class Program
         ads.DeleteAd();
         ads.ShowAd();
         FindObjectOfType<LevelManager>().Level(2);
-        Until("J3 Level(2)", 2);
-        Until("J2 between levels, bar:", 5, FindObjectOfType<BetweenLevels>().loadingBar);
-        Debug.Log($"J6 car kept: {FindObjectOfType<SaveCarBetweenScene>() != null}");
-        Console.Write("J11 ");
+        Until("Level(2)", 2);
+        Until("Between levels, bar:", 5, FindObjectOfType<BetweenLevels>().loadingBar);
+        Debug.Log($"Car kept: {FindObjectOfType<SaveCarBetweenScene>() != null}");
+        Console.Write("In game: ");
         FindObjectOfType<AdMangerInGame>().ShowAd();
-        Debug.Log($"J5 game occlusion at 2: {FindObjectOfType<AmplifyOcclusionEffect>().enabled}");
+        Debug.Log($"Game occlusion at 2: {FindObjectOfType<AmplifyOcclusionEffect>().enabled}");
         FindObjectOfType<Test>().StartScene();
-        Until("J7 StartScene", 18);
+        Until("StartScene", 18);
     }
 }
