@@ -14,8 +14,8 @@ public class AdManager : MonoBehaviour
     {
         Reklamka();
         rewardBasedVideo = GoogleMobileAds.Api.RewardBasedVideoAd.Instance;
-        rewardBasedVideo.OnAdRewarded += new EventHandler<GoogleMobileAds.Api.Reward>(HandleRewardBasedVideoRewarded);
-        rewardBasedVideo.OnAdClosed += new EventHandler<System.EventArgs>(HandleRewardBasedVideoClosed);
+        rewardBasedVideo.OnAdRewarded += HandleRewardBasedVideoRewarded;
+        rewardBasedVideo.OnAdClosed += HandleRewardBasedVideoClosed;
     }
     void OnDestroy()
     {
@@ -117,12 +117,9 @@ public class AdManager : MonoBehaviour
     }
     public void HandleRewardBasedVideoRewarded(object sender, GoogleMobileAds.Api.Reward args)
     {
-        string type = args.Type;
-        double amount = args.Amount;
-
         menumanager.GetComponent<RGSK.MenuManager>().menuVehicles[menumanager.GetComponent<RGSK.MenuManager>().vehicleIndex].unlocked = true;
 
-        PlayerPrefs.SetInt(name, (1));
+        PlayerPrefs.SetInt(name, 1);
         UpdtUI();
         RequestRewardBasedVideo();
     }

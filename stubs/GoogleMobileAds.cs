@@ -34,8 +34,6 @@ namespace GoogleMobileAds.Api
 
     public class Reward
     {
-        public string Type;
-        public double Amount;
     }
 
     public class RewardBasedVideoAd
@@ -51,7 +49,7 @@ namespace GoogleMobileAds.Api
         {
             Console.WriteLine($"Rewarded video shown, {request}");
             request = null;
-            OnAdRewarded?.Invoke(this, new Reward { Type = "reward", Amount = 1 });
+            OnAdRewarded?.Invoke(this, new Reward());
             OnAdClosed?.Invoke(this, EventArgs.Empty);
         }
     }
