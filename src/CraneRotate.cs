@@ -8,6 +8,6 @@ public class CraneRotate : MonoBehaviour
     void Update()
     {
         // Scaled by deltaTime, so speed is degrees per second around Y.
-        transform.Rotate(0, Time.deltaTime * (speed), 0);
+        transform.Rotate(0, Time.deltaTime * speed, 0);
     }
 }

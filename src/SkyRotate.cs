@@ -8,6 +8,6 @@ public class SkyRotate : MonoBehaviour
     void Update()
     {
         // Spins around Z; speed is degrees per second, frame-rate independent.
-        transform.Rotate(0, 0, Time.deltaTime * (speed));
+        transform.Rotate(0, 0, Time.deltaTime * speed);
     }
 }

@@ -6,6 +6,6 @@ public class WindRotate : MonoBehaviour
     void Update()
     {
         // A fixed 200 degrees per second around X, frame-rate independent.
-        transform.Rotate(Time.deltaTime * (200), 0, 0);
+        transform.Rotate(Time.deltaTime * 200, 0, 0);
     }
 }
