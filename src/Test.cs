@@ -5,7 +5,6 @@ public class Test : MonoBehaviour
 {
     public void StartScene()
     {
-      int TrackIndex = SceneManager.GetActiveScene().buildIndex;
         // Single mode unloads the current scene when build index 18 loads.
         SceneManager.LoadSceneAsync(18, LoadSceneMode.Single);
     }
