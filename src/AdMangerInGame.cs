@@ -23,15 +23,15 @@ public class AdMangerInGame : MonoBehaviour
         if (EUCheckerAds == 1)
         {
             // npa=1 asks for non-personalised ads.
-            AdRequest request1 = new AdRequest.Builder()
+            AdRequest request = new AdRequest.Builder()
               .AddExtra("npa", "1")
               .Build();
-            this.interstitial.LoadAd(request1);
+            this.interstitial.LoadAd(request);
         }
         else
         {
-            AdRequest request2 = new AdRequest.Builder().Build();
-            this.interstitial.LoadAd(request2);
+            AdRequest request = new AdRequest.Builder().Build();
+            this.interstitial.LoadAd(request);
         }
     }
 
