@@ -162,7 +162,7 @@ public class JobTests
     {
         PlayerPrefs.SetInt("EUCheckerAds", 1);
         Load(3);
-        Assert.Contains("non-personalised: True", Output(FindObjectOfType<AdMangerInGame>().ShowAd));
+        Assert.Contains("YOUR_INTERSTITIAL_AD_UNIT_ID shown, non-personalised: True", Output(FindObjectOfType<AdMangerInGame>().ShowAd));
     }
 
     [Fact]
